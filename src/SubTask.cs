@@ -1,0 +1,17 @@
+namespace DuneToDo
+{
+	/// <summary>
+	/// Summary description for SubTask.
+	/// </summary>
+	public class SubTask
+	{
+		public string name;
+		/// <summary>
+		/// Saved and loaded with the name, but export lists only names.
+		/// </summary>
+		public bool completed;
+		public SubTask()
+		{
+		}
+	}
+}
