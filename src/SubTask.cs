@@ -13,5 +13,10 @@ namespace DuneToDo
 		public SubTask()
 		{
 		}
+		public SubTask(SubTask set_sub_task)
+		{
+			name = set_sub_task.name;
+			completed = set_sub_task.completed;
+		}
 	}
 }

@@ -85,15 +85,18 @@ namespace DuneToDo
 		public Task(Task set_task)
 		{
 			description = set_task.description;
-			due_date = set_task.due_date;
-			// Locations and category get new objects, so edits to the copy leave the source's
-			// objects untouched.
+			// Due date, locations and category get new objects, so edits to the copy leave the
+			// source's objects untouched.
+			due_date = new DueDate(set_task.due_date);
 			locations = new work_locations(set_task.locations);
 			catagory = new work_catagories(set_task.catagory);
 			priority = set_task.priority;
-			// The ArrayList copy constructor copies only the list. The SubTask objects are still
-			// shared with the source.
-			sub_list = new ArrayList(set_task.sub_list);
+			// Each SubTask is copied too, so ticking a sub-task of the copy leaves the source's alone.
+			sub_list = new ArrayList();
+			for (int i = 0; i < set_task.sub_list.Count; i++)
+			{
+				sub_list.Add(new SubTask((SubTask)set_task.sub_list[i]));
+			}
 			notes = set_task.notes;
 			min_unit = set_task.min_unit;
 			done = set_task.done;
