@@ -520,8 +520,9 @@ namespace DuneToDo
 		//reset the catagory
 		private void catagories_list_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			// Stores the selected list index as the category value.
-			temp_task.catagory.catagory = catagories_list.SelectedIndex;
+			// Stores the key of the selected row, as the rows and the keys differ once a category
+			// is deleted.
+			temp_task.catagory.catagory = (int)work_catagories.catagories.GetKey(catagories_list.SelectedIndex);
 		}
 
 		//reset the description

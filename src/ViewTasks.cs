@@ -133,6 +133,7 @@ namespace DuneToDo
             this.bar_complete.Size = new System.Drawing.Size(136, 42);
             this.bar_complete.TabIndex = 6;
             this.bar_complete.TickFrequency = 10;
+            this.bar_complete.Scroll += new System.EventHandler(this.bar_complete_Scroll);
             // 
             // label_complete
             // 
@@ -256,6 +257,11 @@ namespace DuneToDo
                 bar_complete.Value = task_list.at( list.SelectedIndex ).percent_complete;
             }
             label_complete.Visible = true;
+        }
+
+        private void bar_complete_Scroll(object sender, System.EventArgs e)
+        {
+            task_list.at( list.SelectedIndex ).percent_complete = bar_complete.Value;
         }
 
         private void edit_Click(object sender, System.EventArgs e)
