@@ -186,6 +186,7 @@ namespace DuneToDo
         {
             FutureTaskDialog future_task_dialog = new FutureTaskDialog( future_task_list_handle.at( list.SelectedIndex ) );
             future_task_dialog.ShowDialog();
+            future_task_dialog.Dispose();
             update();
         }
 
@@ -206,10 +207,12 @@ namespace DuneToDo
 
             // The task is added only on OK; on cancel it is dropped even if the dialog already
             // changed it.
-            if( new FutureTaskDialog( future_task ).ShowDialog() == DialogResult.OK )
+            FutureTaskDialog future_task_dialog = new FutureTaskDialog( future_task );
+            if( future_task_dialog.ShowDialog() == DialogResult.OK )
             {
                 future_task_list_handle.add( future_task );
             }
+            future_task_dialog.Dispose();
             update();
         }
     }
