@@ -246,7 +246,7 @@ namespace DuneToDo
 							// text raises TextChanged, which runs update() again.
 							max_time += 60 * Convert.ToInt32( hr.Text );
 					 }
-					 catch( System.FormatException )
+					 catch( System.Exception ex ) when( ex is System.FormatException || ex is System.OverflowException )
 					 {
 						 hr.Text = "";
 					 }
@@ -257,7 +257,7 @@ namespace DuneToDo
 					 {
 						 max_time += Convert.ToInt32( mn.Text );
 					 }
-					 catch( System.FormatException )
+					 catch( System.Exception ex ) when( ex is System.FormatException || ex is System.OverflowException )
 					 {
 						 mn.Text = "";
 					 }
@@ -380,7 +380,7 @@ namespace DuneToDo
 				 return;
 			 label.Text = temp_list.at(list.SelectedIndex).ToString();
 			 edit.Enabled = true;
-			 delete.Enabled = false;
+			 delete.Enabled = true;
 			 label_complete.Visible = true;
 			 bar_complete.Visible = true;
 			 // percent_complete must be within 0 to 100, or the TrackBar throws.
@@ -389,13 +389,21 @@ namespace DuneToDo
 
 		private void delete_Click(object sender, System.EventArgs e)
 		{
-			 temp_list.removeAt( list.SelectedIndex );
+			 // update() rebuilds temp_list from task_list_handle, so the task is removed from the full list.
+			 Task remove_task = temp_list.at( list.SelectedIndex );
+			 for( int a = 0; a < task_list_handle.count(); a++ )
+			 {
+				 if( task_list_handle.at(a) == remove_task )
+					 task_list_handle.removeAt( a );
+			 }
 			 update();
 		}
 
 		private void edit_Click(object sender, System.EventArgs e)
 		{
-			 new TaskDialog( temp_list.at( list.SelectedIndex ) ).ShowDialog();
+			 TaskDialog td = new TaskDialog( temp_list.at( list.SelectedIndex ) );
+			 td.ShowDialog();
+			 td.Dispose();
 			 update();
 		}
 
@@ -411,6 +419,7 @@ namespace DuneToDo
 			 // Only OK adds the task. The list is rebuilt either way.
 			 if( td.ShowDialog() == DialogResult.OK )
 				 task_list_handle.add( new_task );
+			 td.Dispose();
 			 update();
 		}
 

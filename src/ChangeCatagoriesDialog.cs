@@ -163,6 +163,7 @@ namespace DuneToDo
 			     temp_index++;
 				 update_list();
 			 }
+			 gs.Dispose();
 		}
 
 		private void edit_Click(object sender, System.EventArgs e)
@@ -177,6 +178,7 @@ namespace DuneToDo
 				 temp.Add( temp_int, gs.text_box.ToString() );
 				 update_list();
 			 }
+			 gs.Dispose();
 		}
 
 		private void delete_Click(object sender, System.EventArgs e)

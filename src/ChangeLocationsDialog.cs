@@ -158,6 +158,7 @@ namespace DuneToDo
 				 temp_index++;
 				 update_list();
 			 }
+			 gs.Dispose();
 		}
 
 		private void edit_Click(object sender, System.EventArgs e)
@@ -170,6 +171,7 @@ namespace DuneToDo
 				 temp.SetByIndex( locations_list.SelectedIndex, gs.text_box );
 				 update_list();
 			 }
+			 gs.Dispose();
 		}
 
 		private void delete_Click(object sender, System.EventArgs e)

@@ -204,6 +204,7 @@ namespace DuneToDo
 		{
 			TaskDialog new_task_dialog = new TaskDialog(the_task);
 			new_task_dialog.ShowDialog();
+			new_task_dialog.Dispose();
 		}
 
 		private void cancel_Click(object sender, System.EventArgs e)
@@ -230,7 +231,7 @@ namespace DuneToDo
 				{
 					future_task_handle.repeat_interval = Convert.ToInt32(days.Text);
 				}
-				catch(System.FormatException)
+				catch(System.Exception ex) when (ex is System.FormatException || ex is System.OverflowException)
 				{
 					MessageBox.Show("Please enter a number for days", "Format Error", MessageBoxButtons.OK);
 					return;

@@ -356,12 +356,12 @@ namespace DuneToDo
 				{
 					try
 					{
-						// Only a FormatException is caught. On that error the handler returns
+						// On a FormatException or OverflowException the handler shows the error and returns
 						// before any field of task_handle is changed.
 						temp_task.min_unit = Convert.ToInt32(hr.Text) * 60 + Convert.ToInt32(mn.Text);
 					}
 
-					catch (FormatException)
+					catch (Exception ex) when (ex is FormatException || ex is OverflowException)
 					{
 						MessageBox.Show("Error in Unit Work Time", "Format Error",
 							MessageBoxButtons.OK);
@@ -375,7 +375,7 @@ namespace DuneToDo
 						temp_task.min_unit = Convert.ToInt32(mn.Text);
 					}
 
-					catch (FormatException)
+					catch (Exception ex) when (ex is FormatException || ex is OverflowException)
 					{
 						MessageBox.Show("Error in Unit Work Time", "Format Error",
 							MessageBoxButtons.OK);
@@ -391,7 +391,7 @@ namespace DuneToDo
 					temp_task.min_unit = Convert.ToInt32(hr.Text) * 60;
 				}
 
-				catch (FormatException)
+				catch (Exception ex) when (ex is FormatException || ex is OverflowException)
 				{
 					MessageBox.Show("Error in Unit Work Time", "Format Error",
 						MessageBoxButtons.OK);
@@ -546,6 +546,7 @@ namespace DuneToDo
 			{
 				sub_tasks_list.Items.Add(temp.text_box, CheckState.Unchecked);
 			}
+			temp.Dispose();
 		}
 
 		//remove the selected sub_task
@@ -575,6 +576,7 @@ namespace DuneToDo
 				// selected again by key.
 				catagories_list.SelectedIndex = work_catagories.catagories.IndexOfKey(temp_task.catagory.catagory);
 			}
+			temp.Dispose();
 		}
 
 		//edit the locations
@@ -610,6 +612,7 @@ namespace DuneToDo
 				}
 
 			}
+			temp.Dispose();
 		}
 
 		//Edit each task's note.
@@ -619,6 +622,7 @@ namespace DuneToDo
 			// ok_Click.
 			NoteDialog temp = new NoteDialog(temp_task);
 			temp.ShowDialog();
+			temp.Dispose();
 			// the note dialog should handle it from here.
 		}
 
@@ -674,6 +678,7 @@ namespace DuneToDo
 				// due date.
 				has_due_date.Checked = true;
 			}
+			temp.Dispose();
 			//otherwise, the task's due date is unchanged
 		}
 

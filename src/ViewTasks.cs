@@ -269,6 +269,7 @@ namespace DuneToDo
             TaskDialog task_dialog = new TaskDialog( task_list.at( list.SelectedIndex ) );
 
             task_dialog.ShowDialog();
+            task_dialog.Dispose();
         }
 
         private void complete_Click(object sender, System.EventArgs e)
@@ -327,10 +328,12 @@ namespace DuneToDo
 
 			// The task is added only on OK; on cancel it is dropped even if the dialog already
 			// changed it.
-			if( new TaskDialog( task ).ShowDialog() == DialogResult.OK )
+			TaskDialog task_dialog = new TaskDialog( task );
+			if( task_dialog.ShowDialog() == DialogResult.OK )
 			{
 				task_list.add( task );
 			}
+			task_dialog.Dispose();
 
             update();
         }

@@ -45,6 +45,9 @@ namespace DuneToDo.Tests
 			Assert.Equal("", control<TextBox>(agenda, "mn").Text);
 			control<TextBox>(agenda, "hr").Text = "2";
 			Assert.Equal(3, list.Items.Count);
+			// Too large for an int: cleared like other bad text.
+			control<TextBox>(agenda, "hr").Text = "99999999999";
+			Assert.Equal("", control<TextBox>(agenda, "hr").Text);
 
 			list.SelectedIndex = 0;
 			Assert.Equal(nearly_due.ToString(), control<Label>(agenda, "label").Text);
@@ -52,6 +55,11 @@ namespace DuneToDo.Tests
 			Assert.Equal(20, bar.Value);
 			scroll(bar, 60);
 			Assert.Equal(60, nearly_due.percent_complete);
+
+			Assert.True(control<Button>(agenda, "delete").Enabled);
+			click(agenda, "delete");
+			Assert.Equal(2, task_list.count());
+			Assert.Equal(new object[] { "High", "Low" }, new ArrayList(list.Items).ToArray());
 			agenda.Close();
 		}
 	}
