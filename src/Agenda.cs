@@ -135,7 +135,7 @@ namespace DuneToDo
 			this.bar_complete.Size = new System.Drawing.Size(136, 42);
 			this.bar_complete.TabIndex = 10;
 			this.bar_complete.TickFrequency = 10;
-			this.bar_complete.Scroll += new System.EventHandler(this.trackBar1_Scroll);
+			this.bar_complete.Scroll += new System.EventHandler(this.bar_complete_Scroll);
 			// label_complete
 			this.label_complete.Location = new System.Drawing.Point(168, 72);
 			this.label_complete.Name = "label_complete";
@@ -407,7 +407,7 @@ namespace DuneToDo
 			 update();
 		}
 
-		private void trackBar1_Scroll(object sender, System.EventArgs e)
+		private void bar_complete_Scroll(object sender, System.EventArgs e)
 		{
 			 temp_list.at( list.SelectedIndex ).percent_complete = bar_complete.Value;
 		}
