@@ -16,7 +16,7 @@ namespace DuneToDo
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.Button ok;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button cancel;
 		private System.Windows.Forms.Label label5;
 		private System.Windows.Forms.Button add_sub_task;
 		private System.Windows.Forms.Button delete_sub_task;
@@ -72,7 +72,7 @@ namespace DuneToDo
 			this.priority_list = new ComboBox();
 			this.label4 = new Label();
 			this.ok = new Button();
-			this.button1 = new Button();
+			this.cancel = new Button();
 			this.label5 = new Label();
 			this.add_sub_task = new Button();
 			this.delete_sub_task = new Button();
@@ -175,14 +175,14 @@ namespace DuneToDo
 			this.ok.Text = "OK";
 			this.ok.Click += new System.EventHandler(this.ok_Click);
 			// 
-			// button1
+			// cancel
 			// 
-			this.button1.Location = new System.Drawing.Point(312, 296);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(136, 32);
-			this.button1.TabIndex = 10;
-			this.button1.Text = "Cancel";
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.cancel.Location = new System.Drawing.Point(312, 296);
+			this.cancel.Name = "cancel";
+			this.cancel.Size = new System.Drawing.Size(136, 32);
+			this.cancel.TabIndex = 10;
+			this.cancel.Text = "Cancel";
+			this.cancel.Click += new System.EventHandler(this.cancel_Click);
 			// 
 			// label5
 			// 
@@ -313,7 +313,7 @@ namespace DuneToDo
 			this.Controls.Add(this.delete_sub_task);
 			this.Controls.Add(this.add_sub_task);
 			this.Controls.Add(this.label5);
-			this.Controls.Add(this.button1);
+			this.Controls.Add(this.cancel);
 			this.Controls.Add(this.ok);
 			this.Controls.Add(this.label4);
 			this.Controls.Add(this.priority_list);
@@ -506,7 +506,7 @@ namespace DuneToDo
 		}
 
 		//leave data as is
-		private void button1_Click(object sender, System.EventArgs e)
+		private void cancel_Click(object sender, System.EventArgs e)
 		{
 			this.DialogResult = DialogResult.Cancel;
 		}

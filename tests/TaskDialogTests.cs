@@ -57,7 +57,7 @@ namespace DuneToDo.Tests
 			control<ComboBox>(dialog, "priority_list").SelectedIndex = 0;
 			control<CheckBox>(dialog, "has_due_date").Checked = true;
 			control<CheckedListBox>(dialog, "sub_tasks_list").SetItemChecked(0, true);
-			click(dialog, "button1");
+			click(dialog, "cancel");
 			dialog.Close();
 
 			Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
