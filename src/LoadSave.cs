@@ -219,24 +219,24 @@ namespace DuneToDo
 				// Priority 0 to 4 is spelled out. Any other value prints no Priority line.
 				switch (task_list.at(i).priority)
 				{
-					case 0:
+					case (int)priorities.no_priority:
 						f.WriteLine("Priority: Not Important");
 						break;
-					case 1:
+					case (int)priorities.low_priority:
 						f.WriteLine("Priority: Low Priority");
 						break;
-					case 2:
+					case (int)priorities.normal_priority:
 						f.WriteLine("Priority: Medium Priority");
 						break;
-					case 3:
+					case (int)priorities.high_priority:
 						f.WriteLine("Priority: High Priority");
 						break;
-					case 4:
+					case (int)priorities.ASAP:
 						f.WriteLine("Priority: ASAP");
 						break;
 				}
 				// The stored category value is used as the key into catagories.
-				f.WriteLine("Catagory: " + (string)work_catagories.catagories[task_list.at(i).catagory.catagory]);
+				f.WriteLine("Catagory: " + work_catagories.catagories[task_list.at(i).catagory.catagory]);
 				if (task_list.at(i).due_date.has_due_date)
 				{
 					f.WriteLine("Due Date: ");
@@ -245,13 +245,13 @@ namespace DuneToDo
 					// Only due priorities 0 to 2 print a line.
 					switch (task_list.at(i).due_date.due_priority)
 					{
-						case 0:
+						case (int)priorities.no_priority:
 							f.WriteLine("     Can be Missed");
 							break;
-						case 1:
+						case (int)priorities.low_priority:
 							f.WriteLine("     Try not to Miss");
 							break;
-						case 2:
+						case (int)priorities.normal_priority:
 							f.WriteLine("     Can not Miss");
 							break;
 					}
@@ -279,11 +279,11 @@ namespace DuneToDo
 					// the hour line, and 45 only the minute line.
 					if (task_list.at(i).min_unit >= 60)
 					{
-						f.WriteLine(((int)(task_list.at(i).min_unit / 60)).ToString() + " Hr ");
+						f.WriteLine((task_list.at(i).min_unit / 60).ToString() + " Hr ");
 					}
 					if (task_list.at(i).min_unit % 60 != 0)
 					{
-						f.WriteLine(((int)(task_list.at(i).min_unit % 60)).ToString() + " Min");
+						f.WriteLine((task_list.at(i).min_unit % 60).ToString() + " Min");
 					}
 				}
 				if (task_list.at(i).sub_list.Count != 0)

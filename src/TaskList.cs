@@ -66,7 +66,7 @@ namespace DuneToDo
 			description = "";
 			// Priority is an index into the editor's priority list: 0 "Not Important" up to 4
 			// "ASAP".
-			priority = 2;
+			priority = (int)priorities.normal_priority;
 			sub_list = new ArrayList();
 			locations = new work_locations();
 			catagory = new work_catagories();
