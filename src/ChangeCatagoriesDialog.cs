@@ -175,7 +175,7 @@ namespace DuneToDo
 				 int temp_int = (int)temp.GetKey( catagories_list.SelectedIndex + 1 );
 				 // The key is kept and only the text changes, so the category keeps its place.
 				 temp.Remove( temp_int );
-				 temp.Add( temp_int, gs.text_box.ToString() );
+				 temp.Add( temp_int, gs.text_box );
 				 update_list();
 			 }
 			 gs.Dispose();
